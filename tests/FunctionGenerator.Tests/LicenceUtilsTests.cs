@@ -1,7 +1,8 @@
 using System;
 using System.IO;
-using System.Text;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using QLicense.Activation;
 using Xunit;
@@ -37,9 +38,33 @@ namespace FunctionGenerator.Tests
             Assert.True(Guid.TryParse(RegistrySettings.ReadRegistry("ClientID"), out _));
         }
 
+        [Fact]
+        public async Task CancelledEmailPromptEndsTheCheck()
+        {
+            RegistrySettings.WriteRegistry(Program.AssemblyTitle, "Email", "");
+            string message = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    QLicenseEmailForm prompt = Application.OpenForms.OfType<QLicenseEmailForm>().FirstOrDefault();
+                    if (prompt != null)
+                    {
+                        message = prompt.qLicenseEmailControl.customMessage.Text;
+                        prompt.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                timer.Start();
+                Assert.False(await LicenceUtils.CheckLicenseStatusAsync());
+            }
+            Assert.Equal("your free perpetual license.", message);
+            Assert.Equal("", RegistrySettings.ReadRegistry(Program.AssemblyTitle, "Email"));
+        }
+
         [Theory]
         [InlineData("not base64")]
-        [InlineData("PEdlbmVyaWNMaWNlbnNlPjxFeHBpcnlEYXRlPjk5OTktMTItMzFUMDA6MDA6MDA8L0V4cGlyeURhdGU+PC9HZW5lcmljTGljZW5zZT4=")] // unsigned
+        // A licence that never expires, whose signature doesn't match it.
+        [InlineData("PEdlbmVyaWNMaWNlbnNlPjxFeHBpcnlEYXRlPjk5OTktMTItMzFUMDA6MDA6MDA8L0V4cGlyeURhdGU+PFNpZ25hdHVyZSB4bWxucz0iaHR0cDovL3d3dy53My5vcmcvMjAwMC8wOS94bWxkc2lnIyI+PFNpZ25lZEluZm8+PENhbm9uaWNhbGl6YXRpb25NZXRob2QgQWxnb3JpdGhtPSJodHRwOi8vd3d3LnczLm9yZy9UUi8yMDAxL1JFQy14bWwtYzE0bi0yMDAxMDMxNSIvPjxTaWduYXR1cmVNZXRob2QgQWxnb3JpdGhtPSJodHRwOi8vd3d3LnczLm9yZy8yMDAwLzA5L3htbGRzaWcjcnNhLXNoYTEiLz48UmVmZXJlbmNlIFVSST0iIj48VHJhbnNmb3Jtcz48VHJhbnNmb3JtIEFsZ29yaXRobT0iaHR0cDovL3d3dy53My5vcmcvMjAwMC8wOS94bWxkc2lnI2VudmVsb3BlZC1zaWduYXR1cmUiLz48L1RyYW5zZm9ybXM+PERpZ2VzdE1ldGhvZCBBbGdvcml0aG09Imh0dHA6Ly93d3cudzMub3JnLzIwMDAvMDkveG1sZHNpZyNzaGExIi8+PERpZ2VzdFZhbHVlPkFBQUFBQUFBQUFBQUFBQUFBQUFBQUFBQUFBQT08L0RpZ2VzdFZhbHVlPjwvUmVmZXJlbmNlPjwvU2lnbmVkSW5mbz48U2lnbmF0dXJlVmFsdWU+QUFBQTwvU2lnbmF0dXJlVmFsdWU+PC9TaWduYXR1cmU+PC9HZW5lcmljTGljZW5zZT4=")]
         public async Task StoredLicenceThatFailsToVerifyIsRefused(string licence)
         {
             RegistrySettings.WriteRegistry(Program.AssemblyTitle, "LastRunDate", DateTime.Now.ToFileTime().ToString());
